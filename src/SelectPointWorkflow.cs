@@ -50,7 +50,7 @@ namespace SelectGameWorkflow
         private EventDrivenActivity eventCompleted;
         private StateActivity CompletedState;
         /// <summary>
-        /// NotStartState handles two events. StartSelect moves to FirstState. Completed moves to
+        /// NotStartState handles two events. StartSelect moves to FirstState. StopSelect moves to
         /// DoneState and so ends the workflow. A Completed event while in CompletedState returns
         /// here, which lets a finished game start again.
         /// </summary>
@@ -206,7 +206,7 @@ namespace SelectGameWorkflow
             // 
             // handleExternalEventActivity2
             // 
-            this.handleExternalEventActivity2.EventName = "Completed";
+            this.handleExternalEventActivity2.EventName = "StopSelect";
             this.handleExternalEventActivity2.InterfaceType = typeof(IPointSelect);
             this.handleExternalEventActivity2.Name = "handleExternalEventActivity2";
             // 
