@@ -93,13 +93,12 @@ namespace System.Workflow.Runtime
 
         private void EnterState(string stateName)
         {
-            _currentState = _workflow.Activities.OfType<StateActivity>().First(state => state.Name == stateName);
             if (stateName == _workflow.CompletedStateName)
             {
-                _currentState = null;
                 Runtime.Complete(this);
                 return;
             }
+            _currentState = _workflow.Activities.OfType<StateActivity>().First(state => state.Name == stateName);
             foreach (StateInitializationActivity initialization in _currentState.Activities.OfType<StateInitializationActivity>())
                 Run(initialization);
         }
