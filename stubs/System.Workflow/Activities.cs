@@ -111,9 +111,8 @@ namespace System.Workflow.Activities
             {
                 foreach (EventInfo eventInfo in interfaceType.GetEvents())
                 {
-                    string eventName = eventInfo.Name;
                     EventHandler<ExternalDataEventArgs> handler =
-                        (sender, e) => Runtime.RaiseEvent(interfaceType, eventName, e);
+                        (sender, e) => Runtime.RaiseEvent(interfaceType, eventInfo.Name, e);
                     eventInfo.AddEventHandler(service, Delegate.CreateDelegate(eventInfo.EventHandlerType, handler.Target, handler.Method));
                 }
             }
